@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The component each car carries; ChangeCar hands it to the GUI.
+/// </summary>
+public class TransformCarController : MonoBehaviour {
+}
