@@ -53,7 +53,7 @@ class Example {
 	}
 
 	static void Frame (string method) {
-		foreach (var o in scene.Where (o => o.activeSelf).ToList ()) o.SendMessage (method);
+		foreach (var o in scene.Where (o => o.activeSelf)) o.SendMessage (method);
 	}
 
 	static void Print () {
