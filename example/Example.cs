@@ -69,8 +69,7 @@ class Example {
 		while ((line = Console.ReadLine ()) != null) {
 			var words = line.Split (' ');
 			if (words.Length == 2 && words[0] == "drive" && float.TryParse (words[1], out var distance)) {
-				var z = changePoint.transform.position.z;
-				changePoint.transform.position = new Vector3 (0, 0, z + distance);
+				changePoint.transform.position = new Vector3 (0, 0, changePoint.transform.position.z + distance);
 			} else {
 				CrossPlatformInput.SetButtonDown (line);
 			}

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The one shared object; env is the environment saved under SelectedEnv, 01 when nothing is saved.
-/// </summary>
 public class Shared {
 
 	public static readonly Shared Instance = new Shared();
